@@ -171,6 +171,7 @@ namespace DraneDor
 		/// <seealso class='IDTExtensibility2' />
 		public void OnBeginShutdown ( ref System.Array custom )
 		{
+		        UninitHandlers();
 		}
 		
 		private void DialButtonClick(Microsoft.Office.Core.CommandBarButton cmdBarbutton, ref bool cancel){
@@ -335,7 +336,7 @@ namespace DraneDor
 				        if (settings.popup_close_delay == 0) {
 				                popups.Close(call_id);
 				        } else {
-				                popups.CloseAt(call_id, DateTime.Now.AddSeconds(3));
+				                popups.CloseAt(call_id, DateTime.Now.AddSeconds(settings.popup_close_delay));
 				        }
 				}
 			}catch(Exception e){
