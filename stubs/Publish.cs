@@ -28,7 +28,7 @@ namespace System.EnterpriseServices.Internal
 						server.SetValue("Class", type.FullName);
 						server.SetValue("Assembly", assembly.FullName);
 						server.SetValue("RuntimeVersion", assembly.ImageRuntimeVersion);
-						server.SetValue("CodeBase", new Uri(assembly.Location).AbsoluteUri);
+						server.SetValue("CodeBase", assembly.CodeBase);
 						server.SetValue("ThreadingModel", "Both");
 					}
 					using (RegistryKey progId = key.CreateSubKey("ProgId"))
