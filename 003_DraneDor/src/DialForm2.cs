@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using ValriVia;
 
@@ -9,20 +8,14 @@ namespace DraneDor
 	/// The dial dialog: an editable list of numbers to dial and the calls of this session to pick
 	/// one from. OK puts the chosen number in phone.
 	/// </summary>
-	public class DialForm2 : Form
+	public class DialForm2 : DialogForm
 	{
 		public ComboBox comboBox1;
 		public string phone = "";
 		private ListBox historyList;
 
-		public DialForm2(DialPlan dialPlan, CallsHistory callsHistory)
+		public DialForm2(DialPlan dialPlan, CallsHistory callsHistory) : base("main_dial", 280, 210)
 		{
-			Text = LangUtils.GetMessage("main_dial");
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			StartPosition = FormStartPosition.CenterScreen;
-			ClientSize = new Size(280, 210);
 
 			Label numberLabel = new Label();
 			numberLabel.Text = LangUtils.GetMessage("dial_number");
@@ -42,19 +35,9 @@ namespace DraneDor
 				historyList.Items.Add(callsHistory.calls[i]);
 			historyList.SelectedIndexChanged += new EventHandler(historyList_SelectedIndexChanged);
 
-			Button okButton = new Button();
-			okButton.Text = LangUtils.GetMessage("ok");
-			okButton.DialogResult = DialogResult.OK;
-			okButton.SetBounds(110, 176, 75, 24);
-			okButton.Click += new EventHandler(okButton_Click);
-			Button cancelButton = new Button();
-			cancelButton.Text = LangUtils.GetMessage("cancel");
-			cancelButton.DialogResult = DialogResult.Cancel;
-			cancelButton.SetBounds(195, 176, 75, 24);
-			AcceptButton = okButton;
-			CancelButton = cancelButton;
+			((Button)AcceptButton).Click += new EventHandler(okButton_Click);
 
-			Controls.AddRange(new Control[] { numberLabel, comboBox1, historyLabel, historyList, okButton, cancelButton });
+			Controls.AddRange(new Control[] { numberLabel, comboBox1, historyLabel, historyList });
 		}
 
 		public void AddPhone(string phone)

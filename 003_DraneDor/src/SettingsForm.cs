@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DraneDor
@@ -8,7 +7,7 @@ namespace DraneDor
 	/// Edits the settings; OK writes them back, and a change of language re-captions the add-in's
 	/// buttons through connect.
 	/// </summary>
-	public class SettingsForm : Form
+	public class SettingsForm : DialogForm
 	{
 		private static readonly string[] languages = { "en", "de" };
 		private static readonly string[] languageNames = { "English", "Deutsch" };
@@ -22,16 +21,10 @@ namespace DraneDor
 		private NumericUpDown popup_close_delay = new NumericUpDown();
 		private ComboBox language = new ComboBox();
 
-		public SettingsForm(Settings settings, Popups popups, Connect connect)
+		public SettingsForm(Settings settings, Popups popups, Connect connect) : base("settings_title", 420, 230)
 		{
 			this.settings = settings;
 			this.connect = connect;
-			Text = LangUtils.GetMessage("settings_title");
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			StartPosition = FormStartPosition.CenterScreen;
-			ClientSize = new Size(420, 230);
 
 			server.Text = settings.server;
 			user.Text = settings.user;
@@ -51,19 +44,7 @@ namespace DraneDor
 			AddRow(4, "popup_close_delay", popup_close_delay);
 			AddRow(5, "language", language);
 
-			Button okButton = new Button();
-			okButton.Text = LangUtils.GetMessage("ok");
-			okButton.DialogResult = DialogResult.OK;
-			okButton.SetBounds(250, 196, 75, 24);
-			okButton.Click += new EventHandler(okButton_Click);
-			Button cancelButton = new Button();
-			cancelButton.Text = LangUtils.GetMessage("cancel");
-			cancelButton.DialogResult = DialogResult.Cancel;
-			cancelButton.SetBounds(335, 196, 75, 24);
-			AcceptButton = okButton;
-			CancelButton = cancelButton;
-			Controls.Add(okButton);
-			Controls.Add(cancelButton);
+			((Button)AcceptButton).Click += new EventHandler(okButton_Click);
 		}
 
 		/// <summary>A label with the message settings_name, and the control named name beside it.</summary>
