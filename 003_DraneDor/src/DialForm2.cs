@@ -16,7 +16,6 @@ namespace DraneDor
 
 		public DialForm2(DialPlan dialPlan, CallsHistory callsHistory) : base("main_dial", 280, 210)
 		{
-
 			Label numberLabel = new Label();
 			numberLabel.Text = LangUtils.GetMessage("dial_number");
 			numberLabel.SetBounds(10, 10, 260, 20);
