@@ -16,27 +16,28 @@ namespace DraneDor
 
 		public DialForm2(DialPlan dialPlan, CallsHistory callsHistory) : base("main_dial", 280, 210)
 		{
-			Label numberLabel = new Label();
-			numberLabel.Text = LangUtils.GetMessage("dial_number");
-			numberLabel.SetBounds(10, 10, 260, 20);
 			comboBox1 = new ComboBox();
-			comboBox1.Name = "comboBox1";
-			comboBox1.SetBounds(10, 30, 260, 24);
-
-			Label historyLabel = new Label();
-			historyLabel.Text = LangUtils.GetMessage("dial_history");
-			historyLabel.SetBounds(10, 60, 260, 20);
+			AddLabelled("dial_number", "comboBox1", comboBox1, 10, 24);
 			historyList = new ListBox();
-			historyList.Name = "historyList";
-			historyList.SetBounds(10, 80, 260, 84);
+			AddLabelled("dial_history", "historyList", historyList, 60, 84);
 			// Newest first
 			for (int i = callsHistory.calls.Count - 1; i >= 0; i--)
 				historyList.Items.Add(callsHistory.calls[i]);
 			historyList.SelectedIndexChanged += new EventHandler(historyList_SelectedIndexChanged);
 
 			((Button)AcceptButton).Click += new EventHandler(okButton_Click);
+		}
 
-			Controls.AddRange(new Control[] { numberLabel, comboBox1, historyLabel, historyList });
+		/// <summary>A label with the message of key at y, and the control named name below it.</summary>
+		private void AddLabelled(string key, string name, Control control, int y, int height)
+		{
+			Label label = new Label();
+			label.Text = LangUtils.GetMessage(key);
+			label.SetBounds(10, y, 260, 20);
+			control.Name = name;
+			control.SetBounds(10, y + 20, 260, height);
+			Controls.Add(label);
+			Controls.Add(control);
 		}
 
 		public void AddPhone(string phone)
