@@ -611,7 +611,7 @@ namespace DraneDor
                                 }catch(Exception ex){
                                         MessageBox.Show("Exception "+ex.Message);
                                 }
-                		res.Visible = true;
+                		if (res != null) res.Visible = true;
 			}
 			StringUtils.CleanupObject2(myCommandBars);
 			myCommandBars = null;
